@@ -150,14 +150,14 @@ namespace MailmanUI
             Items.Clear();
 
             // Listed low to high, so the default at index 0 below is "Low", not "Normal".
-            var emailFormat = new List<DynamoDropDownItem>()
+            var importanceLevels = new List<DynamoDropDownItem>()
             {
                 new DynamoDropDownItem("Low", "Low"),
                 new DynamoDropDownItem("Normal", "Normal"),
                 new DynamoDropDownItem("High", "High")
             };
 
-            Items.AddRange(emailFormat);
+            Items.AddRange(importanceLevels);
             SelectedIndex = 0;
             return SelectionState.Done;
         }
@@ -195,7 +195,7 @@ namespace MailmanUI
 
             // Order sets SelectedIndex: 0 is "Not Started", 4 is "Complete"; reordering changes
             // which value a fresh node emits.
-            var emailActions = new List<DynamoDropDownItem>()
+            var taskStatuses = new List<DynamoDropDownItem>()
             {
                 new DynamoDropDownItem("Not Started", "Not Started"),
                 new DynamoDropDownItem("Deferred", "Deferred"),
@@ -204,7 +204,7 @@ namespace MailmanUI
                 new DynamoDropDownItem("Complete", "Complete")
             };
 
-            Items.AddRange(emailActions);
+            Items.AddRange(taskStatuses);
             SelectedIndex = 0;
             return SelectionState.Done;
         }
